@@ -34,6 +34,15 @@ public class Program
         return paddle;
     }
 
+    public static void Play(int frames, params string[] keys)
+    {
+        Input.held = new(keys);
+        for (; frames > 0; frames--)
+        {
+            Engine.Step();
+        }
+    }
+
     static void Main()
     {
         Build();
@@ -41,11 +50,7 @@ public class Program
         while ((line = Console.ReadLine()) != null)
         {
             string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-            Input.held = words.Skip(1).ToHashSet();
-            for (int i = int.Parse(words[0]); i > 0; i--)
-            {
-                Engine.Step();
-            }
+            Play(int.Parse(words[0]), words[1..]);
             Console.WriteLine(GameObject.Find("Score").GetComponent<Text>().text + string.Concat(new[] { "Ball", "PaddleLeft", "PaddleRight" }
                 .Select(GameObject.Find).Select(o => $" | {o.name} {o.transform.position.x:F2} {o.transform.position.y:F2}")));
         }

@@ -18,14 +18,7 @@ public class PongTests
         ballScript = ball.GetComponent<BallScript>();
     }
 
-    static void Frames(int count, params string[] keys)
-    {
-        Input.held = new(keys);
-        for (int i = 0; i < count; i++)
-        {
-            Engine.Step();
-        }
-    }
+    static void Frames(int count, params string[] keys) => Program.Play(count, keys);
 
     static float Y(string name) => GameObject.Find(name).transform.position.y;
 
