@@ -7,7 +7,7 @@ public class PaddleScript : MonoBehaviour {
 
     private int speed = 9;
     private Renderer paddleRend;
-    private Vector2 ballMax;
+    private Vector2 paddleMax;
     private Vector2 bottomleft;
     private bool canMoveUp = true;
     private bool canMoveDown = true;
@@ -26,7 +26,7 @@ public class PaddleScript : MonoBehaviour {
         }
 
         paddleRend = GetComponent<Renderer>();
-        ballMax = paddleRend.bounds.max - transform.position;
+        paddleMax = paddleRend.bounds.max - transform.position;
         
     }     
 
@@ -41,20 +41,20 @@ public class PaddleScript : MonoBehaviour {
     void FixedUpdate()
     {
 
-        if (transform.position.y + ballMax.y >= -bottomleft.y)
+        if (transform.position.y + paddleMax.y >= -bottomleft.y)
         {
             canMoveUp = false;
         }
 
-        else if (transform.position.y - ballMax.y <= bottomleft.y)
+        else if (transform.position.y - paddleMax.y <= bottomleft.y)
         {
             canMoveDown = false;
         }
 
-        if ( !(transform.position.y + ballMax.y >= -bottomleft.y) ){
+        if ( !(transform.position.y + paddleMax.y >= -bottomleft.y) ){
             canMoveUp = true;
         }
-        if ( !(transform.position.y - ballMax.y <= bottomleft.y) ){
+        if ( !(transform.position.y - paddleMax.y <= bottomleft.y) ){
             canMoveDown = true;
         }
 
