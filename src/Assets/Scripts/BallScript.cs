@@ -74,8 +74,8 @@ public class BallScript : MonoBehaviour {
         if ((item.name.Equals("PaddleLeft")) || (item.name.Equals("PaddleRight")))
         {
             Vector2 vel;
-            Vector2 x = item.gameObject.GetComponent<PaddleScript>().returnPos();
-            float dif = transform.position.y - x.y;
+            Vector2 paddlePos = item.gameObject.GetComponent<PaddleScript>().returnPos();
+            float dif = transform.position.y - paddlePos.y;
             
             vel.y = dif * 10.5f;
             vel.x = -speed.x;
