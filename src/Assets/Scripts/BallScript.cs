@@ -73,15 +73,11 @@ public class BallScript : MonoBehaviour {
     {
         if ((item.name.Equals("PaddleLeft")) || (item.name.Equals("PaddleRight")))
         {
-            Vector2 vel;
             Vector2 paddlePos = item.gameObject.GetComponent<PaddleScript>().returnPos();
             float dif = transform.position.y - paddlePos.y;
             
-            vel.y = dif * 10.5f;
-            vel.x = -speed.x;
-            
-            speed.y = vel.y;
-            speed.x = vel.x;
+            speed.y = dif * 10.5f;
+            speed.x = -speed.x;
             hit.Play();
 
         }
